@@ -13,12 +13,12 @@ namespace UDPTransfer
             bool Receive, int serverPort, IPAddress ipAddress, int port)
         {
             UdpClient _cliente = new UdpClient(serverPort);
-            // Connect makes Receive accept datagrams only from ipAddress:port.
-            _cliente.Connect(ipAddress, port);
             byte[] buf_in = null;
             IPEndPoint _remoteIPEndPoint = null;
             try
             {
+                // Connect makes Receive accept datagrams only from ipAddress:port.
+                _cliente.Connect(ipAddress, port);
                 _cliente.Send(buf_out, buf_out.Length);
                 if (Receive)
                 {
